@@ -41,6 +41,11 @@ namespace LandeVia
             CC1 = 1,
             CC2 = 2
         };
+        public enum PSKeys
+        {
+            PSKEY_DAC_CONN = PSKEY_OUT_CHANNEL,    //Audio path: 0 left, 1 right, 2 both
+            PSKEY_BOOTMODE = CTORVIRIO.PSKEY_BOOTMODE
+        };
         /// <summary>
         /// Holds CC1 until ReadPsKeys reads the hardware key.
         /// </summary>

@@ -99,6 +99,10 @@ namespace LandeVia
             // 
             this.tableLayoutPanelDisp.BackColor = System.Drawing.Color.White;
             resources.ApplyResources(this.tableLayoutPanelDisp, "tableLayoutPanelDisp");
+            this.tableLayoutPanelDisp.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 30F));
+            this.tableLayoutPanelDisp.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 45F));
+            this.tableLayoutPanelDisp.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 55F));
+            this.tableLayoutPanelDisp.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableLayoutPanelDisp.Controls.Add(this.lblAutoConnect, 1, 3);
             this.tableLayoutPanelDisp.Controls.Add(this.tableLayoutPanelAudio, 2, 1);
             this.tableLayoutPanelDisp.Controls.Add(this.lblAudioOut, 1, 1);
@@ -135,6 +139,10 @@ namespace LandeVia
             // 
             this.tableLayoutPanelAudio.BackColor = System.Drawing.Color.Transparent;
             resources.ApplyResources(this.tableLayoutPanelAudio, "tableLayoutPanelAudio");
+            this.tableLayoutPanelAudio.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33F));
+            this.tableLayoutPanelAudio.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33F));
+            this.tableLayoutPanelAudio.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 34F));
+            this.tableLayoutPanelAudio.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableLayoutPanelAudio.Controls.Add(this.rbRight, 1, 0);
             this.tableLayoutPanelAudio.Controls.Add(this.rbLeftRight, 2, 0);
             this.tableLayoutPanelAudio.Controls.Add(this.rbLeft, 0, 0);
@@ -174,6 +182,8 @@ namespace LandeVia
             // 
             this.tableLayoutPanelAutoConnect.BackColor = System.Drawing.Color.Transparent;
             resources.ApplyResources(this.tableLayoutPanelAutoConnect, "tableLayoutPanelAutoConnect");
+            this.tableLayoutPanelAutoConnect.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanelAutoConnect.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableLayoutPanelAutoConnect.Controls.Add(this.cbAutoConnect, 0, 0);
             this.tableLayoutPanelAutoConnect.Name = "tableLayoutPanelAutoConnect";
             // 
@@ -200,6 +210,8 @@ namespace LandeVia
             // 
             this.tableLayoutPanelKeyLock.BackColor = System.Drawing.Color.Transparent;
             resources.ApplyResources(this.tableLayoutPanelKeyLock, "tableLayoutPanelKeyLock");
+            this.tableLayoutPanelKeyLock.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanelKeyLock.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableLayoutPanelKeyLock.Controls.Add(this.cbKeyLock, 0, 0);
             this.tableLayoutPanelKeyLock.Name = "tableLayoutPanelKeyLock";
             // 
@@ -215,6 +227,8 @@ namespace LandeVia
             // 
             this.tableLayoutPanelPrivate.BackColor = System.Drawing.Color.Transparent;
             resources.ApplyResources(this.tableLayoutPanelPrivate, "tableLayoutPanelPrivate");
+            this.tableLayoutPanelPrivate.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanelPrivate.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableLayoutPanelPrivate.Controls.Add(this.cbPrivateMode, 0, 0);
             this.tableLayoutPanelPrivate.Name = "tableLayoutPanelPrivate";
             // 
@@ -252,6 +266,8 @@ namespace LandeVia
             // 
             this.tableLayoutPanelHeadset.BackColor = System.Drawing.Color.Transparent;
             resources.ApplyResources(this.tableLayoutPanelHeadset, "tableLayoutPanelHeadset");
+            this.tableLayoutPanelHeadset.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanelHeadset.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableLayoutPanelHeadset.Controls.Add(this.cbHeadsetButton, 0, 0);
             this.tableLayoutPanelHeadset.Name = "tableLayoutPanelHeadset";
             // 
@@ -265,6 +281,10 @@ namespace LandeVia
             // 
             this.tableLayoutPanelPwrOff.BackColor = System.Drawing.Color.Transparent;
             resources.ApplyResources(this.tableLayoutPanelPwrOff, "tableLayoutPanelPwrOff");
+            this.tableLayoutPanelPwrOff.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 70F));
+            this.tableLayoutPanelPwrOff.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 70F));
+            this.tableLayoutPanelPwrOff.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanelPwrOff.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableLayoutPanelPwrOff.Controls.Add(this.tbPwrOff, 0, 0);
             this.tableLayoutPanelPwrOff.Controls.Add(this.label1, 2, 0);
             this.tableLayoutPanelPwrOff.Controls.Add(this.lblPwrOffTimeSec, 1, 0);
@@ -293,6 +313,10 @@ namespace LandeVia
             // 
             this.tableLayoutPanelStreamLock.BackColor = System.Drawing.Color.Transparent;
             resources.ApplyResources(this.tableLayoutPanelStreamLock, "tableLayoutPanelStreamLock");
+            this.tableLayoutPanelStreamLock.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 70F));
+            this.tableLayoutPanelStreamLock.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 70F));
+            this.tableLayoutPanelStreamLock.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanelStreamLock.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableLayoutPanelStreamLock.Controls.Add(this.tbStreamLockTimeout, 0, 0);
             this.tableLayoutPanelStreamLock.Controls.Add(this.label2, 2, 0);
             this.tableLayoutPanelStreamLock.Controls.Add(this.lblStreamLockTimeSec, 1, 0);
@@ -321,6 +345,8 @@ namespace LandeVia
             // 
             this.tableLayoutPanelBootMode.BackColor = System.Drawing.Color.Transparent;
             resources.ApplyResources(this.tableLayoutPanelBootMode, "tableLayoutPanelBootMode");
+            this.tableLayoutPanelBootMode.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanelBootMode.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableLayoutPanelBootMode.Controls.Add(this.cbBootMode, 0, 0);
             this.tableLayoutPanelBootMode.Name = "tableLayoutPanelBootMode";
             // 
@@ -417,6 +443,9 @@ namespace LandeVia
             // tableLayoutPanelMain
             // 
             resources.ApplyResources(this.tableLayoutPanelMain, "tableLayoutPanelMain");
+            this.tableLayoutPanelMain.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanelMain.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanelMain.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 44F));
             this.tableLayoutPanelMain.Controls.Add(this.tableLayoutPanelDisp, 0, 0);
             this.tableLayoutPanelMain.Controls.Add(this.flowLayoutPanelButton, 0, 1);
             this.tableLayoutPanelMain.Name = "tableLayoutPanelMain";

@@ -294,12 +294,13 @@ namespace LandeVia {
         private void btnOk_Click(object sender, EventArgs e) {
             if (torvirio != null) {
                 // Version bands: below 137 only boot mode can be saved; 137 to 139 saves the audio
-                // path; 140 and up saves every key. Boot mode is handled after this for all bands.
+                // path; 140 and up saves every key it shows. Boot mode is handled after this for all bands.
                 if (torvirio.Version >= 137 && torvirio.Version < 140) {
                     SaveAudiopath();
                 } else if (torvirio.Version >= 140) {
                     SaveAudiopath();
-                    SaveAutoConnectPath();
+                    if (cbAutoConnect.Visible)
+                        SaveAutoConnectPath();
                     SaveOptFlags();
                     SetTimeout(tbPwrOff, 662);
                     SetTimeout(tbStreamLockTimeout, 663);

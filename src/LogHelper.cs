@@ -321,7 +321,7 @@ namespace LandeVia
 
         }
 
-        static void ExecuteDevConCmd(string cmd)
+        public static void ExecuteDevConCmd(string cmd)
         {
             Process p1 = new Process(); 
             p1.StartInfo.FileName = "devcon.exe";

@@ -972,6 +972,8 @@ namespace LandeVia
                 tabReinstallDriver.Enabled = true;
                 tabDiagnostinfo.Enabled = true;
                 pbHeadset.Visible = pbToggleAudio.Visible = false;
+                // A driver error blocks the search for the device here as well.
+                tabTORVIRIODevice.Enabled = toolStripMenuItemSelectDevice.Enabled = !isDriverError;
 
                 Cursor = Cursors.Default;
                 
