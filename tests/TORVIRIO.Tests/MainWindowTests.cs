@@ -233,6 +233,37 @@ namespace LandeVia.Tests
         }
 
         [Fact]
+        public void NativeLibraryThatFailsToLoad_ShowsRedistributableDialog()
+        {
+            string app = Directory.CreateDirectory(Path.Combine(Dir, "app")).FullName;
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+                File.Copy(file, Path.Combine(app, Path.GetFileName(file)));
+            File.WriteAllText(Path.Combine(app, "velralio_BcDfu.dll"), "no library");
+            AppDomain domain = AppDomain.CreateDomain("broken library", null, new AppDomainSetup { ApplicationBase = app });
+            domain.DoCallBack(CreateUnitInThisDomain);
+
+            Assert.Equal("RedistributableMsgForm", domain.GetData("shown"));
+        }
+
+        private static void CreateUnitInThisDomain()
+        {
+            string shown = null;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+                {
+                    shown = f.GetType().Name;
+                    f.Close();
+                }
+            };
+            timer.Start();
+            new CTORVIRIO().Dispose();
+            timer.Stop();
+            AppDomain.CurrentDomain.SetData("shown", shown);
+        }
+
+        [Fact]
         public void Exit_ClosesWindow()
         {
             torvirioForm form = Open();
