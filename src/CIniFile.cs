@@ -22,20 +22,12 @@ namespace LandeVia
                 return def;
 
             string current = null;
-            foreach (string raw in File.ReadAllLines(Path))
+            foreach (string line in File.ReadAllLines(Path))
             {
-                string line = raw.Trim();
-                if (line.StartsWith("[") && line.EndsWith("]"))
-                {
-                    current = line.Substring(1, line.Length - 2).Trim();
-                }
-                else if (string.Equals(current, section, StringComparison.OrdinalIgnoreCase) && line.Contains("="))
-                {
-                    int eq = line.IndexOf('=');
-                    int value;
-                    if (string.Equals(line.Substring(0, eq).Trim(), key, StringComparison.OrdinalIgnoreCase))
-                        return int.TryParse(line.Substring(eq + 1).Trim(), out value) ? value : def;
-                }
+                int value;
+                if (IsSection(line, ref current) || !IsIn(current, section) || !IsKey(line, key))
+                    continue;
+                return int.TryParse(line.Substring(line.IndexOf('=') + 1).Trim(), out value) ? value : def;
             }
             return def;
         }
@@ -54,24 +46,17 @@ namespace LandeVia
                 int sectionEnd = -1;
                 for (int i = 0; i < lines.Count; i++)
                 {
-                    string line = lines[i].Trim();
-                    if (line.StartsWith("[") && line.EndsWith("]"))
+                    bool header = IsSection(lines[i], ref current);
+                    if (!IsIn(current, section))
+                        continue;
+                    if (!header && IsKey(lines[i], key))
                     {
-                        current = line.Substring(1, line.Length - 2).Trim();
-                        if (string.Equals(current, section, StringComparison.OrdinalIgnoreCase))
-                            sectionEnd = i + 1;
+                        lines[i] = entry;
+                        File.WriteAllLines(Path, lines);
+                        return true;
                     }
-                    else if (string.Equals(current, section, StringComparison.OrdinalIgnoreCase))
-                    {
-                        if (line.Contains("=") && string.Equals(line.Substring(0, line.IndexOf('=')).Trim(), key, StringComparison.OrdinalIgnoreCase))
-                        {
-                            lines[i] = entry;
-                            File.WriteAllLines(Path, lines);
-                            return true;
-                        }
-                        if (line.Length > 0)
-                            sectionEnd = i + 1;
-                    }
+                    if (header || lines[i].Trim().Length > 0)
+                        sectionEnd = i + 1;
                 }
                 if (sectionEnd < 0)
                 {
@@ -86,6 +71,29 @@ namespace LandeVia
             {
                 return false;
             }
+        }
+
+        /// <summary>
+        /// True for a [Section] line, whose name then becomes current.
+        /// </summary>
+        private static bool IsSection(string line, ref string current)
+        {
+            line = line.Trim();
+            if (!line.StartsWith("[") || !line.EndsWith("]"))
+                return false;
+            current = line.Substring(1, line.Length - 2).Trim();
+            return true;
+        }
+
+        private static bool IsIn(string current, string section)
+        {
+            return string.Equals(current, section, StringComparison.OrdinalIgnoreCase);
+        }
+
+        private static bool IsKey(string line, string key)
+        {
+            int eq = line.IndexOf('=');
+            return eq >= 0 && string.Equals(line.Substring(0, eq).Trim(), key, StringComparison.OrdinalIgnoreCase);
         }
     }
 }
