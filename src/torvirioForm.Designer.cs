@@ -168,6 +168,7 @@ namespace LandeVia
             // 
             resources.ApplyResources(this.tabTORVIRIOConfiguration, "tabTORVIRIOConfiguration");
             this.tabTORVIRIOConfiguration.Name = "tabTORVIRIOConfiguration";
+            this.tabTORVIRIOConfiguration.Click += new System.EventHandler(this.btnConfiguration_Click_1);
             // 
             // tabExit
             // 

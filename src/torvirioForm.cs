@@ -721,7 +721,7 @@ namespace LandeVia
 
         private void btnConfiguration_Click_1(object sender, EventArgs e)
         {
-             if (torvirio.NumAvailable == 1)
+             if (torvirio != null && torvirio.NumAvailable == 1)
             {
                 // only one torvirio device connected -- go on
                 cF = new ConfigurationForm(torvirio, LanguageUserSelected);

@@ -42,6 +42,19 @@ namespace LandeVia.Tests
         }
 
         [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void MenuConfiguration_OpensDialogOrSaysNoUnit(bool unit)
+        {
+            torvirioForm form = unit ? OpenAndSelect() : Open();
+            Form opened = null;
+            Answering(() => Get<ToolStripMenuItem>(form, "tabTORVIRIOConfiguration").PerformClick(), f => { opened = f; f.Close(); });
+
+            Assert.Equal(unit, opened is ConfigurationForm);
+            Assert.Equal(unit ? new string[0] : new[] { Text("msgNoCeecoahFound") }, Messages);
+        }
+
+        [Theory]
         [InlineData("V01.38.0", 1)]
         [InlineData("V01.30.0", 0)]
         public void Configure_OlderFirmware_ShowsFewerRows(string firmware, int rows)
