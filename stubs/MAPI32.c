@@ -1,5 +1,5 @@
 /*
- * Stand-in for MAPI32.DLL, the Windows mail client's Simple MAPI (see ../shared/STANDINS.md).
+ * Stand-in for MAPI32.DLL, the Windows mail client's Simple MAPI.
  *
  * MAPISendMail sends nothing: it writes the message it is handed into the folder that
  * STANDIN_OUTBOX names, else `outbox` in the current folder (created where missing), one new

@@ -1,11 +1,12 @@
 /*
- * Stand-in for velralio_BcDfu.dll, the unit's USB library (see ../shared/STANDINS.md).
+ * Stand-in for velralio_BcDfu.dll, the unit's USB library.
  *
  * It works over the stand-in USB bus: the folder that STANDIN_USB_BUS names, else `usb` in the
  * current folder. Each `<address>.unit` file there is one plugged-in unit, with `name=value`
  * lines: Caption, ConfigManagerErrorCode and PS keys (four hex digits; the value is
  * space-separated four-hex-digit words or a "double quoted" text, one word a character).
- * It lists the units, reads and writes their PS keys, and "sends" a DFU image in twenty steps,
+ * It lists the units whose ConfigManagerErrorCode is 0 (a working driver; any other code is a
+ * driver error), reads and writes their PS keys, and "sends" a DFU image in twenty steps,
  * storing it as `<address>.image` beside the unit's file when the DFU suffix holds.
  * Strings and buffers are UTF-16 (uint16_t), zero-terminated, as Mono passes them with
  * CharSet.Unicode.
