@@ -330,13 +330,19 @@ namespace LandeVia
         {
             UInt16 value;
             StringBuilder Result = new StringBuilder(50);
-            cVelralioBcDfu.GetPsKey(FullBD_ADDR, pskey, Result, Convert.ToUInt16(Result.Capacity), out value);
+            lock (baton)
+            {
+                cVelralioBcDfu.GetPsKey(FullBD_ADDR, pskey, Result, Convert.ToUInt16(Result.Capacity), out value);
+            }
 
+            // A failed read returns length 0 and reads no word. Slots without a word read are
+            // cleared, so no address read before is logged as this one.
+            Result.Length = Math.Min(Result.Length, value / 2);
+            Array.Clear(array, 0, array.Length);
             for (Int32 i = 0; i < Result.Length; i++)
             {
                 // Words are stored in reverse, so the last word read lands in array[0]. Every
-                // target array has four slots, so more than four words would overflow. With fewer
-                // words, the remaining slots keep their old contents.
+                // target array has four slots, so more than four words would overflow.
                 array[i] = Convert.ToUInt16(Result[Result.Length - 1 - i]);
             }
         }

@@ -25,6 +25,11 @@ namespace LandeVia
         public static bool isDfuDetected { get; private set; } = false;
         public static string driverDirPath = Path.Combine(Environment.SystemDirectory, "drivers");
         public static string errorEvent { get; set; } = string.Empty;
+        /// <summary>
+        /// Set while DeleteLogFile runs on this thread, so the error it writes when the file
+        /// cannot be deleted does not start another delete.
+        /// </summary>
+        [ThreadStatic] private static bool isDeletingLogFile;
 
 
 
@@ -73,10 +78,11 @@ namespace LandeVia
 
         /// <summary>
         /// Deleting a file that is not there does not throw. The catches cover a missing temp
-        /// folder or a file in use.
+        /// folder or a file in use; their error is appended to the file that stays.
         /// </summary>
         public static void DeleteLogFile()
         {
+            isDeletingLogFile = true;
             try
             {
                 File.Delete(logFilePath);
@@ -91,6 +97,10 @@ namespace LandeVia
             {
                 Console.WriteLine(ex.Message);
                 Error("logFile IOException");
+            }
+            finally
+            {
+                isDeletingLogFile = false;
             }
         }
 
@@ -170,7 +180,7 @@ namespace LandeVia
              
             try
             {
-                if (File.Exists(logFilePath) && new FileInfo(logFilePath).Length > MAX_LOG_FILE_SIZE)
+                if (!isDeletingLogFile && File.Exists(logFilePath) && new FileInfo(logFilePath).Length > MAX_LOG_FILE_SIZE)
                     DeleteLogFile();
 
                 using (StreamWriter sw = File.AppendText(logFilePath))
@@ -284,6 +294,7 @@ namespace LandeVia
                     info = "Processor: " + rk.GetValue("ProcessorNameString");
                     WriteInFile(info);
                 }
+                rk.Close();
             }
         }
 
@@ -298,6 +309,7 @@ namespace LandeVia
                 return true;
 
             IntPtr wow64Value = IntPtr.Zero;
+            bool isRedirectionDisabled = false;
             try
             {
                 // This variable is set only inside a WOW64 process. Without it there is no
@@ -305,7 +317,7 @@ namespace LandeVia
                 if (Environment.GetEnvironmentVariable("PROCESSOR_ARCHITEW6432") == null)
                     return false;
 
-                NativeMethods.Wow64DisableWow64FsRedirection(ref wow64Value);
+                isRedirectionDisabled = NativeMethods.Wow64DisableWow64FsRedirection(ref wow64Value);
 
                 if (System.IO.File.Exists(path))
                     return true; 
@@ -314,8 +326,9 @@ namespace LandeVia
             finally
             { 
                 // Turning redirection off affects this thread only. It is undone here, even when
-                // File.Exists throws, so later file access on the thread is redirected again.
-                if (wow64Value != IntPtr.Zero)
+                // File.Exists throws, so later file access on the thread is redirected again. The
+                // saved value may be zero, so the result of the disable call decides.
+                if (isRedirectionDisabled)
                     NativeMethods.Wow64RevertWow64FsRedirection(wow64Value);
             }
 

@@ -689,22 +689,27 @@ namespace LandeVia
                         }
 
                         // Only the low two bits decide the picture. 2 shows stereo; 0, 1 and 3
-                        // show mono. So 6 (binary 110, low bits 10) also shows stereo.
-                        switch (torvirio.AudioPath & 3)
+                        // show mono. So 6 (binary 110, low bits 10) also shows stereo. This runs
+                        // on a worker task, so the pictures are set on the UI thread.
+                        int path = torvirio.AudioPath & 3;
+                        this.BeginInvoke((MethodInvoker)delegate
                         {
-                            case 2:
-                                pbToggleAudio.Image = toggleAudiobtn[1];
-                                pbHeadset.Image = Resources.Jabra_Chill_Headset_in_Packaging;
+                            switch (path)
+                            {
+                                case 2:
+                                    pbToggleAudio.Image = toggleAudiobtn[1];
+                                    pbHeadset.Image = Resources.Jabra_Chill_Headset_in_Packaging;
 
-                                break;
+                                    break;
 
-                            default:
+                                default:
 
-                                pbToggleAudio.Image = toggleAudiobtn[0];
-                                pbHeadset.Image = Resources.jabra_wave;
+                                    pbToggleAudio.Image = toggleAudiobtn[0];
+                                    pbHeadset.Image = Resources.jabra_wave;
 
-                                break;
-                        }
+                                    break;
+                            }
+                        });
                         torvirio.IsAudioAvailable = true;
 
                     }
@@ -726,8 +731,9 @@ namespace LandeVia
                 // only one torvirio device connected -- go on
                 cF = new ConfigurationForm(torvirio, LanguageUserSelected);
                 // Kept in the field so the WMI handlers can close this dialog when the device
-                // arrives or leaves.
+                // arrives or leaves. Once disposed it is no longer Visible to them.
                 cF.ShowDialog();
+                cF.Dispose();
             }
             else
             {
@@ -1074,9 +1080,14 @@ namespace LandeVia
         // device inserted notification
         void DeviceInsertedEvent(object sender, EventArrivedEventArgs e)
         {
-            // Raised on a WMI thread, not the UI thread, so the configuration dialog is closed
-            // through Invoke. The query matches every Win32_USBHub instance, and the Caption
-            // filter below decides whether the event concerns this device.
+            // Raised on a WMI thread, not the UI thread, so the handler runs again on the UI
+            // thread, where torvirio is used. The query matches every Win32_USBHub instance, and
+            // the Caption filter below decides whether the event concerns this device.
+            if (InvokeRequired)
+            {
+                Invoke((Action)(() => DeviceInsertedEvent(sender, e)));
+                return;
+            }
             ManagementBaseObject instance = (ManagementBaseObject)e.NewEvent["TargetInstance"];
             bool isSilabs = false;
 
@@ -1119,7 +1130,7 @@ namespace LandeVia
 
                         Console.WriteLine("Device working properly");
 
-                        // Blocks this event thread until FindDevice and ReadPsKeys have both
+                        // Blocks the UI thread until FindDevice and ReadPsKeys have both
                         // finished.
                         Task.Factory.StartNew(findTorvirio).Wait();
 
@@ -1162,6 +1173,11 @@ namespace LandeVia
         // device removed notification
         void DeviceRemovedEvent(object sender, EventArrivedEventArgs e)
         {
+            if (InvokeRequired)
+            {
+                Invoke((Action)(() => DeviceRemovedEvent(sender, e)));
+                return;
+            }
             ManagementBaseObject instance = (ManagementBaseObject)e.NewEvent["TargetInstance"];
             bool isSilabs = false;
 
@@ -1227,7 +1243,7 @@ namespace LandeVia
         /// <summary>
         /// WITHIN 2 makes WMI poll every 2 seconds, so events can arrive up to about that late.
         /// Start returns at once, so DoWork ends right after both watchers start, and the handlers
-        /// then run on WMI threads.
+        /// are then raised on WMI threads and passed on to the UI thread.
         /// </summary>
         private void csrEventWorker_DoWork(object sender, DoWorkEventArgs e)
         {

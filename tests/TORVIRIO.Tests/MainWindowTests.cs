@@ -39,10 +39,22 @@ namespace LandeVia.Tests
         public void SelectDevice_ShowsSerialFirmwareAndSwitch()
         {
             torvirioForm form = OpenAndSelect();
+            // Selected again, as under a debugger: a control touched from another thread throws.
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                Click(form, "tabTORVIRIODevice_Click");
+                Pump(400);
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+            }
 
             Assert.Equal("SN: 00131E-ABCDEF", Get<Label>(form, "lblDevice").Text);
             Assert.Equal("V01.41.0", Get<Label>(form, "lblDeviceInfo").Text);
             Assert.True(Get<PictureBox>(form, "pbToggleAudio").Visible);
+            Assert.True(Get<CTORVIRIO>(form, "torvirio").IsAudioAvailable);
             Assert.Contains("PSKEYs BEGIN", Log);
             Assert.Empty(Messages);
         }
@@ -228,6 +240,9 @@ namespace LandeVia.Tests
             Plug();
             Assert.True(WaitFor(() => device.Text == "SN: 00131E-ABCDEF"));
             File.Delete(UnitFile());
+            // The UI thread busy past the next poll, as in a click handler: the unit stays its own.
+            System.Threading.Thread.Sleep(3000);
+            Assert.NotNull(Get<CTORVIRIO>(form, "torvirio"));
             Assert.True(WaitFor(() => device.Text == string.Empty));
             Assert.Null(Get<CTORVIRIO>(form, "torvirio"));
         }
