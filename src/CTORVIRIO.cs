@@ -118,8 +118,7 @@ namespace LandeVia
 
             WriteContentPskeyToLogFile(PSKEY_IS_MASTER, "PSKEY_IS_MASTER: ", false);
 
-            // 656 decimal is 0x0290, the same key as PSKEY_BDADDR_CELLPHONE_HEX.
-            GetBDADDR(PSKEY_BDADDR_CELLPHONE, UInt16.Parse("656", System.Globalization.NumberStyles.Integer));
+            GetBDADDR(PSKEY_BDADDR_CELLPHONE, PSKEY_BDADDR_CELLPHONE_HEX);
             LogHelper.WriteInFile("BDADDR_CELLPHONE: " + PSKEY_BDADDR_CELLPHONE[0].ToString("X04") + " " + PSKEY_BDADDR_CELLPHONE[1].ToString("X04") + " " + PSKEY_BDADDR_CELLPHONE[2].ToString("X04") + " " + PSKEY_BDADDR_CELLPHONE[3].ToString("X04"));
 
             WriteContentPskeyToLogFile(PSKEY_BOOT_EOL_MODE, "PSKEY_BOOT_EOL_MODE: ", false);

@@ -10,7 +10,7 @@ namespace LandeVia {
         CTORVIRIO torvirio;
 
         /// <summary>
-        /// Bit flags stored in key 661. A set bit disables the feature; NONE leaves all three
+        /// Bit flags stored in PSKEY_OPT_FLAGS. A set bit disables the feature; NONE leaves all three
         /// enabled.
         /// </summary>
         private enum PskeyOptFlags {
@@ -78,10 +78,10 @@ namespace LandeVia {
 
         private void showAutoConnectPath() {
             ushort pskeyValue;
-            if (torvirio.GetContentPskey(659, out pskeyValue) == false)
+            if (torvirio.GetContentPskey(CTORVIRIO.PSKEY_AUTOCONNECT, out pskeyValue) == false)
                 pskeyValue = 1;
 
-            // Only bit 0 of key 659 is used. If the read fails, auto connect shows as checked.
+            // Only bit 0 of PSKEY_AUTOCONNECT is used. If the read fails, auto connect shows as checked.
             int path = (int)pskeyValue & 1;
             switch (path) {
                 case 1:
@@ -96,7 +96,7 @@ namespace LandeVia {
 
         private void showAudioPath() {
             ushort pskeyValue;
-            if (torvirio.GetContentPskey(660, out pskeyValue) == false)
+            if (torvirio.GetContentPskey(CTORVIRIO.PSKEY_OUT_CHANNEL, out pskeyValue) == false)
                 pskeyValue = 0;
 
             // Only the low two bits are used. 0 and the unused value 3 both show as Left.
@@ -119,7 +119,7 @@ namespace LandeVia {
             ushort pskeyValue;
             // Shows 10 seconds if the read fails. This is inside the 1 to 20 range accepted by the
             // validator.
-            if (torvirio.GetContentPskey(663, out pskeyValue) == false)
+            if (torvirio.GetContentPskey(CTORVIRIO.PSKEY_STREAMLOCK_TIMEOUT, out pskeyValue) == false)
                 pskeyValue = 10;
 
             tbStreamLockTimeout.Text = pskeyValue.ToString();
@@ -128,7 +128,7 @@ namespace LandeVia {
 
         private void showPwrOffTimeout() {
             ushort pskeyValue;
-            if (torvirio.GetContentPskey(662, out pskeyValue) == false)
+            if (torvirio.GetContentPskey(CTORVIRIO.PSKEY_POWEROFF_TIMEOUT, out pskeyValue) == false)
                 pskeyValue = 120;
 
             tbPwrOff.Text = pskeyValue.ToString();
@@ -137,7 +137,7 @@ namespace LandeVia {
 
         private void showOptFlagsPath() {
             ushort pskeyValue;
-            if (torvirio.GetContentPskey(661, out pskeyValue) == false)
+            if (torvirio.GetContentPskey(CTORVIRIO.PSKEY_OPT_FLAGS, out pskeyValue) == false)
                 pskeyValue = (ushort)PskeyOptFlags.NONE;
 
             // Each bit marks a feature as disabled, so a checkbox is checked when its bit is
@@ -197,7 +197,7 @@ namespace LandeVia {
             ushort pskeyValue;
             // A failed read only marks the box red. The index is still taken from whatever the
             // read returned.
-            if (torvirio.GetContentPskey(973, out pskeyValue) == false)
+            if (torvirio.GetContentPskey(CTORVIRIO.PSKEY_BOOTMODE, out pskeyValue) == false)
                 cbBootMode.BackColor = Color.Red;
 
             // Setting SelectedIndex outside the three designer items throws. The catch marks the
@@ -226,8 +226,8 @@ namespace LandeVia {
             } else {
                 autoPath = 0;
             }
-            // Key 659 takes 1 for auto connect on and 0 for off.
-            success = torvirio.SetConfigurationMode(autoPath, 659);
+            // PSKEY_AUTOCONNECT takes 1 for auto connect on and 0 for off.
+            success = torvirio.SetConfigurationMode(autoPath, CTORVIRIO.PSKEY_AUTOCONNECT);
 
             return success;
         }
@@ -244,7 +244,7 @@ namespace LandeVia {
             } else {
                 torvirio.AudioPath = 0;
             }
-            success = torvirio.SetConfigurationMode(torvirio.AudioPath, 660);
+            success = torvirio.SetConfigurationMode(torvirio.AudioPath, CTORVIRIO.PSKEY_OUT_CHANNEL);
 
             return success;
         }
@@ -272,23 +272,19 @@ namespace LandeVia {
                 optFlags = (ushort)PskeyOptFlags.NONE;
             } else optFlags = (ushort)PskeyOptFlags.ALL;
 
-            torvirio.SetConfigurationMode(optFlags, 661);
+            torvirio.SetConfigurationMode(optFlags, CTORVIRIO.PSKEY_OPT_FLAGS);
         }
 
         private void SaveBootMode() {
-            bool result = torvirio.SetConfigurationMode((ushort)cbBootMode.SelectedIndex, 973);
+            bool result = torvirio.SetConfigurationMode((ushort)cbBootMode.SelectedIndex, CTORVIRIO.PSKEY_BOOTMODE);
         }
 
-        /// <summary>
-        /// The second argument is the key number handed to SetConfigurationMode, as with 662 and
-        /// 663 in btnOk_Click.
-        /// </summary>
-        private void SetTimeout(TextBox textBoxData, ushort pskeyValue) {
+        private void SetTimeout(TextBox textBoxData, ushort pskey) {
             ushort time;
             // Text that cannot be parsed becomes 0. The Validating handlers reject 0 because it is
             // below both lower limits.
             ushort.TryParse(textBoxData.Text, out time);
-            torvirio.SetConfigurationMode(time, pskeyValue);
+            torvirio.SetConfigurationMode(time, pskey);
         }
 
         private void btnOk_Click(object sender, EventArgs e) {
@@ -302,8 +298,8 @@ namespace LandeVia {
                     if (cbAutoConnect.Visible)
                         SaveAutoConnectPath();
                     SaveOptFlags();
-                    SetTimeout(tbPwrOff, 662);
-                    SetTimeout(tbStreamLockTimeout, 663);
+                    SetTimeout(tbPwrOff, CTORVIRIO.PSKEY_POWEROFF_TIMEOUT);
+                    SetTimeout(tbStreamLockTimeout, CTORVIRIO.PSKEY_STREAMLOCK_TIMEOUT);
                 }
                 if (cbBootMode.Visible)
                     SaveBootMode();

@@ -108,10 +108,10 @@ namespace LandeVia
             if (File.Exists(language.Path))
             {
                 // Wert von der INI-Datei lesen, wenn vorhanden
-                switch (language.IniReadInt("Section", "Language", 1033))
+                switch (language.IniReadInt("Section", "Language", LanguageSetting.ENGLISH))
                 {
                     // Wert 1031 - "de" German
-                    case 1031:
+                    case LanguageSetting.GERMAN:
 
                         // Set_Language clears every check mark, so the item must be checked after
                         // it, not before.
@@ -122,7 +122,7 @@ namespace LandeVia
                         break;
 
                     // Wert 1033 - "us" English-US
-                    case 1033:
+                    case LanguageSetting.ENGLISH:
 
                         Set_Language("en-US");
                         englishToolStripMenuItem.Checked = true;
@@ -131,7 +131,7 @@ namespace LandeVia
                         break;
 
                     // Wert 1036 - "fr" French
-                    case 1036:
+                    case LanguageSetting.FRENCH:
 
                         Set_Language("fr-FR");
                         françaisToolStripMenuItem.Checked = true;
@@ -140,7 +140,7 @@ namespace LandeVia
                         break;
 
                     // Wert 2070 - "pt-PT" Portuguese
-                    case 2070:
+                    case LanguageSetting.PORTUGUESE:
 
                         Set_Language("pt-PT");
                         portugueseToolStripMenuItem.Checked = true;
@@ -149,9 +149,9 @@ namespace LandeVia
                         break;
 
                     // Wert 1034 & 3082 - "es" Spanish
-                    case 1034: // International-Sorting
+                    case LanguageSetting.SPANISH: // Traditional-Sorting
                     // Both Spanish LCIDs load es-ES; the menu always writes 3082 back.
-                    case 3082: // Modern-Sorting
+                    case LanguageSetting.SPANISHInternational: // Modern-Sorting
                         Set_Language("es-ES");
                         españolToolStripMenuItem.Checked = true;
 
@@ -322,7 +322,7 @@ namespace LandeVia
             deutchToolStripMenuItem.Checked = true;
 
             //Write the current configuration to the ini-File
-            bool valueStored = language.IniWriteInt("Section", "Language", 1031);
+            language.IniWriteInt("Section", "Language", LanguageSetting.GERMAN);
             // Update logfile information
             LogHelper.updateProgramLanguage = "German";
         }
@@ -332,7 +332,7 @@ namespace LandeVia
             Set_Language("en-US");
             englishToolStripMenuItem.Checked = true;
             //Write the current configuration to the ini-File
-            language.IniWriteInt("Section", "Language", 1033);
+            language.IniWriteInt("Section", "Language", LanguageSetting.ENGLISH);
             // Update logfile information
             LogHelper.updateProgramLanguage = "English";
         }
@@ -342,7 +342,7 @@ namespace LandeVia
             Set_Language("es-ES");
             españolToolStripMenuItem.Checked = true;
             //Write the current configuration to the ini-File
-            language.IniWriteInt("Section", "Language", 3082);
+            language.IniWriteInt("Section", "Language", LanguageSetting.SPANISHInternational);
             // Update logfile information
             LogHelper.updateProgramLanguage = "Spanish";
         }
@@ -352,7 +352,7 @@ namespace LandeVia
             Set_Language("fr-FR");
             françaisToolStripMenuItem.Checked = true;
             //Write the current configuration to the ini-File
-            language.IniWriteInt("Section", "Language", 1036);
+            language.IniWriteInt("Section", "Language", LanguageSetting.FRENCH);
             // Update logfile information
             LogHelper.updateProgramLanguage = "French";
         }
@@ -362,7 +362,7 @@ namespace LandeVia
             Set_Language("pt-PT");
             portugueseToolStripMenuItem.Checked = true;
             //Write the current configuration to the ini-File
-            language.IniWriteInt("Section", "Language", 2070);
+            language.IniWriteInt("Section", "Language", LanguageSetting.PORTUGUESE);
             // Update logfile information
             LogHelper.updateProgramLanguage = "Portuguese";
         }
