@@ -137,7 +137,7 @@ namespace LandeVia
             string valueStr = "na";
             if (GetContentPskey(PSKEY_CC2_HW_HEX, out value))
             {
-                PSKEY_CC2_HW = (UInt16)value;
+                PSKEY_CC2_HW = value;
                 valueStr = value.ToString();
             }
             LogHelper.WriteInFile("PSKEY_CC2_HW " + valueStr);
@@ -252,7 +252,7 @@ namespace LandeVia
 
             lock (baton)
             {
-                bool bResult = cVelralioBcDfu.GetPsKey(FullBD_ADDR, 0x0292, Result, Convert.ToUInt16(Result.Capacity), out value);
+                cVelralioBcDfu.GetPsKey(FullBD_ADDR, 0x0292, Result, Convert.ToUInt16(Result.Capacity), out value);
 
                 // The length is in bytes, so 16 bytes equals the 8 UTF-16 characters the
                 // substrings below rely on.
@@ -309,7 +309,7 @@ namespace LandeVia
 
             lock (baton)
             {
-                bool bResult = cVelralioBcDfu.GetPsKey(FullBD_ADDR, PsKey, Result, Convert.ToUInt16(Result.Capacity), out length);
+                cVelralioBcDfu.GetPsKey(FullBD_ADDR, PsKey, Result, Convert.ToUInt16(Result.Capacity), out length);
 
                 // Only the returned length decides success, and the bool result is ignored. On
                 // failure, value stays 0.
@@ -318,8 +318,7 @@ namespace LandeVia
                 // length counts bytes and each char carries one 16-bit word, so 2 bytes become 1
                 // char. Only the first word becomes the value.
                 Result.Length = length / 2;
-                string temp = Result[0].ToString();
-                value = Convert.ToUInt16(temp[0]);
+                value = Convert.ToUInt16(Result[0]);
             }
             return true;
         }

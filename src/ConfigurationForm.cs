@@ -82,7 +82,7 @@ namespace LandeVia {
                 pskeyValue = 1;
 
             // Only bit 0 of PSKEY_AUTOCONNECT is used. If the read fails, auto connect shows as checked.
-            int path = (int)pskeyValue & 1;
+            int path = pskeyValue & 1;
             switch (path) {
                 case 1:
                     cbAutoConnect.Checked = true;
@@ -100,7 +100,7 @@ namespace LandeVia {
                 pskeyValue = 0;
 
             // Only the low two bits are used. 0 and the unused value 3 both show as Left.
-            int path = (int)pskeyValue & 3;
+            int path = pskeyValue & 3;
             switch (path) {
                 case 1:
                     rbRight.Checked = true;
@@ -143,7 +143,7 @@ namespace LandeVia {
             // Each bit marks a feature as disabled, so a checkbox is checked when its bit is
             // clear. For example, 0x0005 has the private and headset button bits set, which leaves
             // only key lock checked. A value of 0 takes the default branch and checks all three.
-            switch ((int)pskeyValue & (int)PskeyOptFlags.ALL) {
+            switch (pskeyValue & (int)PskeyOptFlags.ALL) {
                 case 1:
                     cbPrivateMode.Checked = true;
                     cbKeyLock.Checked = true;
@@ -276,7 +276,7 @@ namespace LandeVia {
         }
 
         private void SaveBootMode() {
-            bool result = torvirio.SetConfigurationMode((ushort)cbBootMode.SelectedIndex, CTORVIRIO.PSKEY_BOOTMODE);
+            torvirio.SetConfigurationMode((ushort)cbBootMode.SelectedIndex, CTORVIRIO.PSKEY_BOOTMODE);
         }
 
         private void SetTimeout(TextBox textBoxData, ushort pskey) {

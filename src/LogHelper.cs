@@ -48,7 +48,7 @@ namespace LandeVia
                         emailSender.AddAttachment(logFilePath);
                     if(File.Exists(dumpFilePath))
                         emailSender.AddAttachment(dumpFilePath);
-                    int err = emailSender.SendMailPopup("Error Report", "");
+                    emailSender.SendMailPopup("Error Report", "");
                 }
             }
             catch (Exception ex)
@@ -116,9 +116,8 @@ namespace LandeVia
 
             // The section time is UTC, while the start banner below uses local time.
             DateTime dt = DateTime.UtcNow;
-            // Combining a single part returns StartupPath unchanged. The exe and
-            // velralio_BcDfu.dll are looked for beside the running executable.
-            string path = System.IO.Path.Combine(new[] { Application.StartupPath }); 
+            // The exe and velralio_BcDfu.dll are looked for beside the running executable.
+            string path = Application.StartupPath;
  
             
             // A null unit means diagnostics without the device. Only then is the start banner

@@ -117,7 +117,7 @@ namespace LandeVia
                         // it, not before.
                         Set_Language("de-DE");
 
-                        deutchToolStripMenuItem.Checked = true;; //Haken wird gesetzt
+                        deutchToolStripMenuItem.Checked = true; //Haken wird gesetzt
                         programLanguage = "German";
                         break;
 
@@ -206,7 +206,7 @@ namespace LandeVia
                 Console.WriteLine("csrbc.sys not found");
                 LogHelper.Error("file csrbc.sys not found");
                 isDriverError = true;
-                pictureBoxTORVIRIO.Image = Resources.TorvirioUpdateMode; ;
+                pictureBoxTORVIRIO.Image = Resources.TorvirioUpdateMode;
                 timerImages.Stop();
 
                 LogHelper.errorEvent = "39";
@@ -258,7 +258,7 @@ namespace LandeVia
                 language.ShowMessageBox(ci, "msgNoCeecoahFound", MessageBoxIcon.Error);
                 LogHelper.Error("tabTORVIRIODevice_Click() - TORVIRIO not found");
                 
-                pictureBoxTORVIRIO.Image = Resources.TorvirioUpdateMode; ;
+                pictureBoxTORVIRIO.Image = Resources.TorvirioUpdateMode;
                 timerImages.Stop();
             }
             else if (torvirio.NumAvailable > 1)
@@ -274,7 +274,7 @@ namespace LandeVia
             {
                 if (!timerImages.Enabled)
                 {
-                    pictureBoxTORVIRIO.Image = Resources.torvirio_DuoKit_silver_mit_Chill; ;
+                    pictureBoxTORVIRIO.Image = Resources.torvirio_DuoKit_silver_mit_Chill;
                     timerImages.Start();                    
                 }
             }
@@ -681,7 +681,7 @@ namespace LandeVia
                         // A failed read falls back to 0, which shows as mono.
                         if (!torvirio.GetContentPskey((int)CTORVIRIO.PSKeys.PSKEY_DAC_CONN, out audioPath))
                         {
-                            torvirio.AudioPath = (ushort)0;
+                            torvirio.AudioPath = 0;
                         }
                         else
                         {
@@ -879,7 +879,7 @@ namespace LandeVia
                         
                         if (!timerImages.Enabled)
                         {
-                            pictureBoxTORVIRIO.Image = LandeVia.Properties.Resources.torvirio_DuoKit_silver_mit_Chill; ;
+                            pictureBoxTORVIRIO.Image = LandeVia.Properties.Resources.torvirio_DuoKit_silver_mit_Chill;
                             timerImages.Start();
                         }
 
