@@ -209,25 +209,25 @@ namespace LandeVia
 
         private bool isBtAddrValid(string[] sUsbDeviceListSplited, out int numAvailable, out string btSerialNumber)
         {
-            string vidPid = "= 00-13-1E";
-            string vidPid2 = "= D0-D9-4F-4";
-            int nameToChange = vidPid2.Length + 2;
+            string btAddrPrefix = "= 00-13-1E";
+            string btAddrPrefix2 = "= D0-D9-4F-4";
+            int prefixIndex;
             List<string> btSerialNumbers = new List<string>();
             btSerialNumber = string.Empty;
 
             for (int i = 0; i < sUsbDeviceListSplited.Length; i++)
             {
                 int notFound = -1;
-                int index = sUsbDeviceListSplited[i].IndexOf(vidPid);
-                nameToChange = index;
+                int index = sUsbDeviceListSplited[i].IndexOf(btAddrPrefix);
+                prefixIndex = index;
                 // Short-circuit order matters: when the first prefix matches, the second IndexOf
-                // never runs, so nameToChange keeps the first prefix's index.
-                if (notFound != index || (-1 != (nameToChange = sUsbDeviceListSplited[i].IndexOf(vidPid2))))
+                // never runs, so prefixIndex keeps the first prefix's index.
+                if (notFound != index || (-1 != (prefixIndex = sUsbDeviceListSplited[i].IndexOf(btAddrPrefix2))))
                 {
                     // Skips the "= " marker and takes the 17-character address, then drops hyphens
                     // and splits 6+6. For example, "= 00-13-1E-AB-CD-EF" gives "00131E-ABCDEF".
                     // Fewer than 17 characters after the marker makes Substring throw.
-                    btSerialNumbers.Add(sUsbDeviceListSplited[i].Substring(nameToChange + 2, 17).Replace("-", "").Insert(6, "-"));
+                    btSerialNumbers.Add(sUsbDeviceListSplited[i].Substring(prefixIndex + 2, 17).Replace("-", "").Insert(6, "-"));
                     // Holds the last matching entry. With two matches the method returns false,
                     // but this address still points at the second unit.
                     FullBD_ADDR = sUsbDeviceListSplited[i];

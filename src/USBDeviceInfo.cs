@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace LandeVia
 {
     /// <summary>
-    /// Immutable after construction. The descriptor argument is stored as Description.
+    /// Immutable after construction.
     /// </summary>
     public class USBDeviceInfo
     {
@@ -15,11 +15,11 @@ namespace LandeVia
         public string PnpDeviceID { get; private set; } = string.Empty;
         public string Description { get; private set; } = string.Empty;
 
-        public USBDeviceInfo(string deviceID, string pnpDeviceID, string descriptor)
+        public USBDeviceInfo(string deviceID, string pnpDeviceID, string description)
         {
             this.DeviceID = deviceID;
             this.PnpDeviceID = pnpDeviceID;
-            this.Description = descriptor;
+            this.Description = description;
         }
     }
 }

@@ -47,7 +47,7 @@ namespace LandeVia
         /// <summary>
         /// Slideshow pictures; timerSlider picks one of them every 10 seconds.
         /// </summary>
-        private List<Bitmap> b1 = new List<Bitmap>();
+        private List<Bitmap> slideshowImages = new List<Bitmap>();
         private List<Bitmap> toggleAudiobtn = new List<Bitmap>();
 
         private bool isUpdateRunning = false;
@@ -284,9 +284,9 @@ namespace LandeVia
         /// Sets Checked through BeginInvoke, so it may be called from a worker thread; the change
         /// is applied later on the UI thread.
         /// </summary>
-        void EnableMenuItem(ToolStripMenuItem item, bool enabled)
+        void CheckMenuItem(ToolStripMenuItem item, bool isChecked)
         {
-            this.BeginInvoke((MethodInvoker)delegate {item.Checked = enabled; });
+            this.BeginInvoke((MethodInvoker)delegate {item.Checked = isChecked; });
         }
 
         /**
@@ -394,12 +394,12 @@ namespace LandeVia
                         // remove extension from string
                         // and split in software version and file version
 
-                        Match foo = Regex.Match(torvirio.FileVersion, regex_for_version_number, RegexOptions.IgnoreCase);
+                        Match versionMatch = Regex.Match(torvirio.FileVersion, regex_for_version_number, RegexOptions.IgnoreCase);
 
-                        if (foo.Success)
+                        if (versionMatch.Success)
                         {
-                            lblFileInfo.Text = "v" + foo.Groups[1].Value + "." +
-                                                 foo.Groups[2].Value;
+                            lblFileInfo.Text = "v" + versionMatch.Groups[1].Value + "." +
+                                                 versionMatch.Groups[2].Value;
 
                         }
                         else
@@ -753,16 +753,16 @@ namespace LandeVia
 
         private void AddImages()
         {
-            b1.Add(LandeVia.Properties.Resources.torvirio_swarosky);
-            b1.Add(LandeVia.Properties.Resources.torvirio_DuoKit_silver_mit_Chill);
-            b1.Add(LandeVia.Properties.Resources.torvirio_collage);
-            b1.Add(LandeVia.Properties.Resources.torvirio_gol_winner_new_logo);
-            b1.Add(LandeVia.Properties.Resources.torvirio_Single_red_mit_Chill);
-            b1.Add(LandeVia.Properties.Resources.torvirio_reddot_award);
-            b1.Add(LandeVia.Properties.Resources.torvirio_zeichnung);
-            b1.Add(LandeVia.Properties.Resources.torvirio_xtreme_1);
-            b1.Add(LandeVia.Properties.Resources.torvirio_partnerlogo_gbaward);
-            b1.Add(LandeVia.Properties.Resources.torvirio_colourrange);
+            slideshowImages.Add(LandeVia.Properties.Resources.torvirio_swarosky);
+            slideshowImages.Add(LandeVia.Properties.Resources.torvirio_DuoKit_silver_mit_Chill);
+            slideshowImages.Add(LandeVia.Properties.Resources.torvirio_collage);
+            slideshowImages.Add(LandeVia.Properties.Resources.torvirio_gol_winner_new_logo);
+            slideshowImages.Add(LandeVia.Properties.Resources.torvirio_Single_red_mit_Chill);
+            slideshowImages.Add(LandeVia.Properties.Resources.torvirio_reddot_award);
+            slideshowImages.Add(LandeVia.Properties.Resources.torvirio_zeichnung);
+            slideshowImages.Add(LandeVia.Properties.Resources.torvirio_xtreme_1);
+            slideshowImages.Add(LandeVia.Properties.Resources.torvirio_partnerlogo_gbaward);
+            slideshowImages.Add(LandeVia.Properties.Resources.torvirio_colourrange);
             // add audio btn to list
             toggleAudiobtn.Add(Resources.mono_switch);
             toggleAudiobtn.Add(Resources.stereo_switch);
@@ -989,10 +989,10 @@ namespace LandeVia
         private void timerSlider()
         {
             // A new Random per 10-second tick is seeded from the clock. Next excludes its upper
-            // bound, so every b1 entry can come up, repeats included.
+            // bound, so every slideshowImages entry can come up, repeats included.
             Random random = new Random();
 
-            pictureBoxTORVIRIO.Image = b1[random.Next(0, b1.Count)];
+            pictureBoxTORVIRIO.Image = slideshowImages[random.Next(0, slideshowImages.Count)];
         }
 
         private void pictureBox1_DoubleClick(object sender, EventArgs e)
