@@ -19,7 +19,9 @@ namespace LandeVia {
             OPT_KEYLOCK_DISABLED = 0x0002,
             OPT_PRIVATE_DISABLED = 0x0004,
             ALL = 0x0007
-        } public ConfigurationForm() {
+        }
+
+        public ConfigurationForm() {
             InitializeComponent();
         }
 
